@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public partial class FlashText : MonoBehaviour {
+
+	void Update () {
+	
+		timer += Time.deltaTime;
+
+		// The timer resets on each toggle, so the visible and hidden phases are timed separately.
+		if (image.enabled) {
+			if (timer >= onDuration) {
+					image.enabled = false;
+					timer = 0;
+			}
+		} else {
+			if (timer >= offDuration) {
+				image.enabled = true;
+				timer = 0;
+			}
+		}
+	}
+
+}
