@@ -2,6 +2,11 @@ using UnityEngine;
 
 public partial class FlashText : MonoBehaviour {
 
+	public GUITexture image;
+	public float onDuration = 0.5f;
+	public float offDuration = 0.25f;
+	float timer;
+
 	void Update () {
 	
 		timer += Time.deltaTime;

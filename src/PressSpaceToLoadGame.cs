@@ -2,6 +2,8 @@ using UnityEngine;
 
 public partial class PressSpaceToLoadGame : MonoBehaviour {
 
+	public bool play_intro;
+
 	// Update is called once per frame
 	void Update () {
 		// GetKeyDown fires once per press, so a held Space loads only once.

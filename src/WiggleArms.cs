@@ -2,6 +2,11 @@ using UnityEngine;
 
 public partial class WiggleArms : MonoBehaviour {
 
+	public static WiggleArms Instance;
+	public GameObject p1_armMain, p1_armOther, p1_Head, p2_armMain, p2_armOther, p2_Head;
+	public GUITexture playAgain;
+	float again_timer;
+
 	public bool jiggling = true;
 
 	/// <summary>
