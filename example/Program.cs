@@ -61,7 +61,7 @@ public static class Program {
 			List<KeyCode> keys = new List<KeyCode>();
 			foreach (string word in line.Split(' ')) {
 				KeyCode key;
-				if (Enum.TryParse(word, true, out key)) {
+				if (Enum.TryParse(word, true, out key) && char.IsLetter(word[0])) {
 					keys.Add(key);
 				}
 			}
