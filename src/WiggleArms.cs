@@ -131,11 +131,11 @@ public partial class WiggleArms : MonoBehaviour {
 		if (p1AnimTimer < p1ArmSpinTime) {
 			rotSpeed = 25;
 
-			p2_armMain.transform.RotateAroundLocal(p1_armMain.transform.up, rotSpeed * Time.deltaTime);
+			p2_armMain.transform.RotateAroundLocal(p2_armMain.transform.up, rotSpeed * Time.deltaTime);
 		
 		} else if (p1AnimTimer < headFloatTime) {
 			
-			p1_Head.transform.Translate(p2_Head.transform.up * headFlyspeed * Time.deltaTime);
+			p1_Head.transform.Translate(p1_Head.transform.up * headFlyspeed * Time.deltaTime);
 		}
 	}
 
