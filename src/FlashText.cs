@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class FlashText : MonoBehaviour {
+public class FlashText : MonoBehaviour {
 
 	public GUITexture image;
 	public float onDuration = 0.5f;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class PressSpaceToLoadGame : MonoBehaviour {
+public class PressSpaceToLoadGame : MonoBehaviour {
 
 	public bool play_intro;
 

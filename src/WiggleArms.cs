@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class WiggleArms : MonoBehaviour {
+public class WiggleArms : MonoBehaviour {
 
 	public static WiggleArms Instance;
 	public GameObject p1_armMain, p1_armOther, p1_Head, p2_armMain, p2_armOther, p2_Head;
