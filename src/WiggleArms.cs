@@ -108,32 +108,32 @@ public class WiggleArms : MonoBehaviour {
 			
 	}
 
-	float p1AnimTimer;
+	float winAnimTimer;
 
 	void p1WinAnim() {
-		p1AnimTimer += Time.deltaTime;
+		winAnimTimer += Time.deltaTime;
 
-		if (p1AnimTimer < p1ArmSpinTime) {
+		if (winAnimTimer < p1ArmSpinTime) {
 			// Setting rotSpeed here persists, so 25 radians per second over 0.8 seconds turns the
 			// arm about 20 radians.
 			rotSpeed = 25;
 			p1_armMain.transform.RotateAroundLocal(-p1_armMain.transform.up, rotSpeed * Time.deltaTime);
 
-		} else if (p1AnimTimer < headFloatTime) {
+		} else if (winAnimTimer < headFloatTime) {
 
 			p2_Head.transform.Translate(p2_Head.transform.up * headFlyspeed * Time.deltaTime);
 		}
 	}
 
 	void p2WinAnim() {
-		p1AnimTimer += Time.deltaTime;
+		winAnimTimer += Time.deltaTime;
 		
-		if (p1AnimTimer < p1ArmSpinTime) {
+		if (winAnimTimer < p1ArmSpinTime) {
 			rotSpeed = 25;
 
 			p2_armMain.transform.RotateAroundLocal(p2_armMain.transform.up, rotSpeed * Time.deltaTime);
 		
-		} else if (p1AnimTimer < headFloatTime) {
+		} else if (winAnimTimer < headFloatTime) {
 			
 			p1_Head.transform.Translate(p1_Head.transform.up * headFlyspeed * Time.deltaTime);
 		}
